@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Drags an item onto the truck.
+/// </summary>
+public class Drag_S2_Loading : Drag
+{
+	protected override void clickSound(){
+		FindObjectOfType<S2_Loading>().clickSound();
+	}
+
+	protected override bool drop(){
+		if(!placeOn(GameObject.Find("truck"))){
+			return false;
+		}
+		FindObjectOfType<S2_Loading>().smallParticals();
+		FindObjectOfType<S2_Loading>().callFinal();
+		return true;
+	}
+}
