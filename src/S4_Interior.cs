@@ -37,7 +37,7 @@ public class S4_Interior : MonoBehaviour
 		} else {
 			Debug.Log ("Done.....");
 
-			iTween.MoveTo (GameObject.Find ("table2"), iTween.Hash ("x", -0.07f, "y", -2.13f, "time", 1.0f, "delay", 0.2f, "easetype", iTween.EaseType.easeOutElastic));
+			iTween.MoveTo (GameObject.Find ("table2"), iTween.Hash ("x", -0.07f, "y", -2.13f, "time", 1.0f, "delay", 0.2f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "enableBtnMiror", "oncompletetarget", gameObject));
 			downArrow (-0.21f, -0.83f);
 			// Steps back from 16 to 15, so moveItemsNext2 starts at item16 and no index is
 			// skipped.
