@@ -29,11 +29,11 @@ public static class Host
 	public static void Command(string line)
 	{
 		string[] word = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		if (word.Length == 0) return;
 		float x = 0, y = 0;
 		bool known = word.Length == 2 && (word[0] == "click" || word[0] == "show" || word[0] == "wait" && number(word[1], out x))
 			|| word.Length == 4 && word[0] == "drag" && number(word[2], out x) && number(word[3], out y);
 		GameObject target = known && word[0] != "wait" ? GameObject.Find(word[1]) : null;
-		if (word.Length == 0) return;
 		if (!known) Console.WriteLine("unknown command: " + line.Trim());
 		else if (word[0] == "wait") Engine.Run(x);
 		else if (target == null) Console.WriteLine("no " + word[1] + " in this level");
