@@ -13,8 +13,9 @@ public class Drag_S2_Loading : Drag
 		if(!placeOn(GameObject.Find("truck"))){
 			return false;
 		}
-		FindObjectOfType<S2_Loading>().smallParticals();
-		FindObjectOfType<S2_Loading>().callFinal();
+		S2_Loading scene = FindObjectOfType<S2_Loading>();
+		scene.smallParticals();
+		scene.callFinal();
 		return true;
 	}
 }

@@ -14,11 +14,12 @@ public class Drag_S4_Interior : Drag
 		if(!placeOn(GameObject.Find("shadow" + item))){
 			return false;
 		}
-		FindObjectOfType<S4_Interior>().smallParticals();
+		S4_Interior scene = FindObjectOfType<S4_Interior>();
+		scene.smallParticals();
 		if(item <= 15){
-			FindObjectOfType<S4_Interior>().moveItemsNext();
+			scene.moveItemsNext();
 		}else{
-			FindObjectOfType<S4_Interior>().moveItemsNext2();
+			scene.moveItemsNext2();
 		}
 		return true;
 	}
