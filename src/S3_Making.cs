@@ -13,11 +13,11 @@ public class S3_Making : MonoBehaviour
 	/// </summary>
 	public static int mycounter = 0;
 
-	float hammerZ;
-	float hammerZ2;
+	float hammerY;
+	float hammerY2;
 
-	float hammerZ3;
-	float hammerZ4;
+	float hammerY3;
+	float hammerY4;
 
 	int hammerStrickCounter;
 	int hammerComplerCounter;
@@ -121,12 +121,12 @@ public class S3_Making : MonoBehaviour
 
 		// Starting heights for the hammer on nails 1 and 2. Each strike lowers them by 0.05, so 10
 		// strikes from 1.0684226 place the hammer at 1.0684226 down to 0.6184226.
-		hammerZ = 1.0684226f;
-		hammerZ2 = 1.0868423f;
+		hammerY = 1.0684226f;
+		hammerY2 = 1.0868423f;
 
 		// Nails 3 and 4 sink in smaller steps of 0.025, from -2.1 down to -2.325 over 10 strikes.
-		hammerZ3 = -2.1f;
-		hammerZ4 = -2.1f;
+		hammerY3 = -2.1f;
+		hammerY4 = -2.1f;
 
 		hammerStrickCounter = 0;
 		hammerComplerCounter = 0;
@@ -205,11 +205,11 @@ public class S3_Making : MonoBehaviour
 		if (hammerStrickCounter < 11) {
 			GameObject.Find ("hammerSound").GetComponent<AudioSource> ().Play ();
 			GameObject.Find ("nail1").GetComponent<tk2dSpriteAnimator> ().Play ("nail1");	
-			GameObject.Find ("hammer").transform.localPosition = new Vector3 (-2.68f, hammerZ, 0f);
+			GameObject.Find ("hammer").transform.localPosition = new Vector3 (-2.68f, hammerY, 0f);
 
-			hammerZ = hammerZ - 0.05f;
+			hammerY = hammerY - 0.05f;
 
-			Debug.Log (hammerZ);	
+			Debug.Log (hammerY);	
 
 
 		} else {
@@ -240,11 +240,11 @@ public class S3_Making : MonoBehaviour
 		if (hammerStrickCounter < 11) {
 			GameObject.Find ("hammerSound").GetComponent<AudioSource> ().Play ();
 			GameObject.Find ("nail2").GetComponent<tk2dSpriteAnimator> ().Play ("nail1");	
-			GameObject.Find ("hammer").transform.localPosition = new Vector3 (2.68f, hammerZ2, 0f);
+			GameObject.Find ("hammer").transform.localPosition = new Vector3 (2.68f, hammerY2, 0f);
 
-			hammerZ2 = hammerZ2 - 0.05f;
+			hammerY2 = hammerY2 - 0.05f;
 
-			Debug.Log (hammerZ2);	
+			Debug.Log (hammerY2);	
 
 
 		} else {
@@ -276,11 +276,11 @@ public class S3_Making : MonoBehaviour
 		if (hammerStrickCounter < 11) {
 			GameObject.Find ("hammerSound").GetComponent<AudioSource> ().Play ();
 			GameObject.Find ("nail3").GetComponent<tk2dSpriteAnimator> ().Play ("nail2");	
-			GameObject.Find ("hammer").transform.localPosition = new Vector3 (-0.6286381f, hammerZ3, 0f);
+			GameObject.Find ("hammer").transform.localPosition = new Vector3 (-0.6286381f, hammerY3, 0f);
 
-			hammerZ3 = hammerZ3 - 0.025f;
+			hammerY3 = hammerY3 - 0.025f;
 
-			Debug.Log (hammerZ3);	
+			Debug.Log (hammerY3);	
 
 
 		} else {
@@ -311,11 +311,11 @@ public class S3_Making : MonoBehaviour
 		if (hammerStrickCounter < 11) {
 			GameObject.Find ("hammerSound").GetComponent<AudioSource> ().Play ();
 			GameObject.Find ("nail4").GetComponent<tk2dSpriteAnimator> ().Play ("nail2");	
-			GameObject.Find ("hammer").transform.localPosition = new Vector3 (0.8999938f, hammerZ4, 0f);
+			GameObject.Find ("hammer").transform.localPosition = new Vector3 (0.8999938f, hammerY4, 0f);
 
-			hammerZ4 = hammerZ4 - 0.025f;
+			hammerY4 = hammerY4 - 0.025f;
 
-			Debug.Log (hammerZ4);	
+			Debug.Log (hammerY4);	
 
 
 		} else {
