@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class S3_Making : MonoBehaviour
 {
-	int itemsCounters;
+	int itemsCounter;
 	/// <summary>
 	/// Static, so it keeps its value across scene loads. It is only read here, against 21, and is
 	/// reset to 0 on replay or home.
@@ -19,8 +19,8 @@ public class S3_Making : MonoBehaviour
 	float hammerY3;
 	float hammerY4;
 
-	int hammerStrickCounter;
-	int hammerComplerCounter;
+	int hammerStrikeCounter;
+	int hammerCompleteCounter;
 
 	/// <summary>
 	/// Moves the shared "Arrow" guide to (pX, pY) and restarts its bobbing. Both effect components
@@ -112,7 +112,7 @@ public class S3_Making : MonoBehaviour
 
 	void Start(){
 
-		itemsCounters = 0;
+		itemsCounter = 0;
 
 		// Runs before mycounter is set to 0, so this first call reads the static as it was left.
 		moveItemsNext ();
@@ -128,8 +128,8 @@ public class S3_Making : MonoBehaviour
 		hammerY3 = -2.1f;
 		hammerY4 = -2.1f;
 
-		hammerStrickCounter = 0;
-		hammerComplerCounter = 0;
+		hammerStrikeCounter = 0;
+		hammerCompleteCounter = 0;
 
 		// The open button stays off until all four nails are done. finalScene turns it back on.
 		GameObject.Find("item15a").GetComponent<tk2dButton>().enabled = false;
@@ -140,9 +140,9 @@ public class S3_Making : MonoBehaviour
 	/// lands. Once mycounter reaches 21, the four nails fly in instead.
 	/// </summary>
 	public void moveItemsNext(){
-		itemsCounters++;
+		itemsCounter++;
 		if (mycounter < 21) {
-			iTween.MoveTo (GameObject.Find ("item" + itemsCounters), iTween.Hash ("x", -0.2f, "y", -2.18f, "time", 1.0f, "delay", 0.2f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "addDragOnItems", "oncompletetarget", gameObject));
+			iTween.MoveTo (GameObject.Find ("item" + itemsCounter), iTween.Hash ("x", -0.2f, "y", -2.18f, "time", 1.0f, "delay", 0.2f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "addDragOnItems", "oncompletetarget", gameObject));
 		} else {
 			Debug.Log ("Done.....");
 
@@ -156,11 +156,11 @@ public class S3_Making : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// Uses itemsCounters as it is when the tween ends. Calling moveItemsNext again before then
+	/// Uses itemsCounter as it is when the tween ends. Calling moveItemsNext again before then
 	/// would attach the drag to the wrong item.
 	/// </summary>
 	void addDragOnItems(){
-		GameObject.Find ("item" + itemsCounters).AddComponent<Drag_S3_Making> ();
+		GameObject.Find ("item" + itemsCounter).AddComponent<Drag_S3_Making> ();
 	}
 
 
@@ -170,7 +170,7 @@ public class S3_Making : MonoBehaviour
 	/// slides off screen to x 10.19.
 	/// </summary>
 	void moveInHammer(){
-		if (hammerComplerCounter < 4) {
+		if (hammerCompleteCounter < 4) {
 			iTween.MoveTo (GameObject.Find ("hammer"), iTween.Hash ("x", 0.1863678f, "y", -2.849995f, "time", 1.0f, "delay", 1.2f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "addDragOnHammer", "oncompletetarget", gameObject));
 		} else {
 			iTween.MoveTo (GameObject.Find ("hammer"), iTween.Hash ("x", 10.186368f, "y", -2.849995f, "time", 1.0f, "delay", 1.2f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", string.Empty, "oncompletetarget", gameObject));
@@ -200,9 +200,9 @@ public class S3_Making : MonoBehaviour
 	/// the swing, counts the nail as done and calls back the hammer.
 	/// </summary>
 	void hammerIncreament(){
-		hammerStrickCounter++;
+		hammerStrikeCounter++;
 
-		if (hammerStrickCounter < 11) {
+		if (hammerStrikeCounter < 11) {
 			GameObject.Find ("hammerSound").GetComponent<AudioSource> ().Play ();
 			GameObject.Find ("nail1").GetComponent<tk2dSpriteAnimator> ().Play ("nail1");	
 			GameObject.Find ("hammer").transform.localPosition = new Vector3 (-2.68f, hammerY, 0f);
@@ -217,7 +217,7 @@ public class S3_Making : MonoBehaviour
 
 			callFinal ();
 			// Clearing the count lets the next nail start again from strike 1.
-			hammerStrickCounter = 0;
+			hammerStrikeCounter = 0;
 			GameObject.Find ("hammerSound").GetComponent<AudioSource> ().Stop ();
 
 			moveInHammer ();
@@ -235,9 +235,9 @@ public class S3_Making : MonoBehaviour
 	/// Same as hammerIncreament, but for nail2 on the right.
 	/// </summary>
 	void hammerIncreament2(){
-		hammerStrickCounter++;
+		hammerStrikeCounter++;
 
-		if (hammerStrickCounter < 11) {
+		if (hammerStrikeCounter < 11) {
 			GameObject.Find ("hammerSound").GetComponent<AudioSource> ().Play ();
 			GameObject.Find ("nail2").GetComponent<tk2dSpriteAnimator> ().Play ("nail1");	
 			GameObject.Find ("hammer").transform.localPosition = new Vector3 (2.68f, hammerY2, 0f);
@@ -251,7 +251,7 @@ public class S3_Making : MonoBehaviour
 			iTween.Stop (GameObject.Find ("hammer"));
 
 			callFinal ();
-			hammerStrickCounter = 0;
+			hammerStrikeCounter = 0;
 			GameObject.Find ("hammerSound").GetComponent<AudioSource> ().Stop ();
 
 			moveInHammer ();
@@ -271,9 +271,9 @@ public class S3_Making : MonoBehaviour
 	/// Same pattern for nail3, with the "nail2" animation and a 0.025 step.
 	/// </summary>
 	void hammerIncreament3(){
-		hammerStrickCounter++;
+		hammerStrikeCounter++;
 
-		if (hammerStrickCounter < 11) {
+		if (hammerStrikeCounter < 11) {
 			GameObject.Find ("hammerSound").GetComponent<AudioSource> ().Play ();
 			GameObject.Find ("nail3").GetComponent<tk2dSpriteAnimator> ().Play ("nail2");	
 			GameObject.Find ("hammer").transform.localPosition = new Vector3 (-0.6286381f, hammerY3, 0f);
@@ -287,7 +287,7 @@ public class S3_Making : MonoBehaviour
 			iTween.Stop (GameObject.Find ("hammer"));
 
 			callFinal ();
-			hammerStrickCounter = 0;
+			hammerStrikeCounter = 0;
 			GameObject.Find ("hammerSound").GetComponent<AudioSource> ().Stop ();
 
 			moveInHammer ();
@@ -306,9 +306,9 @@ public class S3_Making : MonoBehaviour
 	/// Same pattern for nail4.
 	/// </summary>
 	void hammerIncreament4(){
-		hammerStrickCounter++;
+		hammerStrikeCounter++;
 
-		if (hammerStrickCounter < 11) {
+		if (hammerStrikeCounter < 11) {
 			GameObject.Find ("hammerSound").GetComponent<AudioSource> ().Play ();
 			GameObject.Find ("nail4").GetComponent<tk2dSpriteAnimator> ().Play ("nail2");	
 			GameObject.Find ("hammer").transform.localPosition = new Vector3 (0.8999938f, hammerY4, 0f);
@@ -323,7 +323,7 @@ public class S3_Making : MonoBehaviour
 
 			callFinal ();
 			GameObject.Find ("hammerSound").GetComponent<AudioSource> ().Stop ();
-			hammerStrickCounter = 0;
+			hammerStrikeCounter = 0;
 
 			moveInHammer ();
 		}
@@ -335,12 +335,12 @@ public class S3_Making : MonoBehaviour
 	/// Counts finished nails. finalScene runs only on the 4th, and further calls do not repeat it.
 	/// </summary>
 	void callFinal(){
-		hammerComplerCounter++;
+		hammerCompleteCounter++;
 
-		if (hammerComplerCounter == 4) {
+		if (hammerCompleteCounter == 4) {
 			finalScene ();
 		}
-		Debug.Log ("az" + hammerComplerCounter);
+		Debug.Log ("az" + hammerCompleteCounter);
 	}
 
 	/// <summary>
