@@ -15,7 +15,7 @@ public class Drag_S3_Making : Drag
 			if(!placeOn(GameObject.Find("shadow" + gameObject.name.Substring(4)))){
 				return false;
 			}
-			S3_Making.mycounter++;
+			S3_Making.placedItemsCounter++;
 			scene.smallParticals();
 			scene.moveItemsNext();
 		}else if(GameManager.Instance.nail1 && placeOn(GameObject.Find("nail1"))){

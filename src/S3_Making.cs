@@ -11,7 +11,7 @@ public class S3_Making : MonoBehaviour
 	/// Static, so it keeps its value across scene loads. It is only read here, against 21, and is
 	/// reset to 0 on replay or home.
 	/// </summary>
-	public static int mycounter = 0;
+	public static int placedItemsCounter = 0;
 
 	float hammerY;
 	float hammerY2;
@@ -114,10 +114,10 @@ public class S3_Making : MonoBehaviour
 
 		itemsCounter = 0;
 
-		// Runs before mycounter is set to 0, so this first call reads the static as it was left.
+		// Runs before placedItemsCounter is set to 0, so this first call reads the static as it was left.
 		moveItemsNext ();
 
-		mycounter = 0;
+		placedItemsCounter = 0;
 
 		// Starting heights for the hammer on nails 1 and 2. Each strike lowers them by 0.05, so 10
 		// strikes from 1.0684226 place the hammer at 1.0684226 down to 0.6184226.
@@ -137,11 +137,11 @@ public class S3_Making : MonoBehaviour
 	}
 	/// <summary>
 	/// Each call brings the next "itemN" to the assembly spot, and the drag is only added once it
-	/// lands. Once mycounter reaches 21, the four nails fly in instead.
+	/// lands. Once placedItemsCounter reaches 21, the four nails fly in instead.
 	/// </summary>
 	public void moveItemsNext(){
 		itemsCounter++;
-		if (mycounter < 21) {
+		if (placedItemsCounter < 21) {
 			iTween.MoveTo (GameObject.Find ("item" + itemsCounter), iTween.Hash ("x", -0.2f, "y", -2.18f, "time", 1.0f, "delay", 0.2f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "addDragOnItems", "oncompletetarget", gameObject));
 		} else {
 			Debug.Log ("Done.....");

@@ -46,7 +46,7 @@ public class S5_final : MonoBehaviour
 		GameManager.Instance.nail3 = true;
 		GameManager.Instance.nail4 = true;
 
-		S3_Making.mycounter = 0;
+		S3_Making.placedItemsCounter = 0;
 		S4_Interior.itemsCounter = 0;
 	}
 

@@ -136,12 +136,12 @@ public class GameTests
 	{
 		GameManager g = GameManager.Instance;
 		g.rack1 = g.rack2 = g.rack3 = g.nail1 = g.nail2 = g.nail3 = g.nail4 = false;
-		S3_Making.mycounter = 21;
+		S3_Making.placedItemsCounter = 21;
 		S4_Interior.itemsCounter = 22;
 		Application.LoadLevel(5);
 		Play("wait 2", "click " + button);
 		Assert.True(g.rack1 && g.rack2 && g.rack3 && g.nail1 && g.nail2 && g.nail3 && g.nail4);
-		Assert.Equal(0, S3_Making.mycounter + S4_Interior.itemsCounter);
+		Assert.Equal(0, S3_Making.placedItemsCounter + S4_Interior.itemsCounter);
 		Assert.Equal(1, Count("level " + level + " loaded"));
 		Assert.Equal(level == 1, GameObject.Find("machine") != null);
 	}
