@@ -145,7 +145,7 @@ public class S1_DestroyHouse : MonoBehaviour
 		
 		if(rackCounter < 4)
 		{
-			GameObject.Find("machine2").AddComponent<Drag_S1_DestoryHouse>();
+			GameObject.Find("machine2").AddComponent<Drag_S1_DestroyHouse>();
 			
 			downArrow( 2.04f , -0.76f );
 			
@@ -247,7 +247,7 @@ public class S1_DestroyHouse : MonoBehaviour
 	}
 	
 	
-	public void vibratMachine()
+	public void vibrateMachine()
 	{
 		GameObject.Find("machineSound").GetComponent<AudioSource>().Play();
 		GameObject.Find("Particles").GetComponent<ParticleSystem>().Play();
@@ -293,7 +293,7 @@ public class S1_DestroyHouse : MonoBehaviour
 	
 	
 	
-	public void vibratMachine2()
+	public void vibrateMachine2()
 	{
 		GameObject.Find("machineSound").GetComponent<AudioSource>().Play();
 		GameObject.Find("Particles").GetComponent<ParticleSystem>().Play();
@@ -332,7 +332,7 @@ public class S1_DestroyHouse : MonoBehaviour
 	}
 	
 	
-	public void vibratMachine3()
+	public void vibrateMachine3()
 	{
 		GameObject.Find("machineSound").GetComponent<AudioSource>().Play();
 		GameObject.Find("Particles").GetComponent<ParticleSystem>().Play();
